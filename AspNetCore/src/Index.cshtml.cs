@@ -75,7 +75,7 @@ namespace AspNetCore
                                 .Ajax()
                                  .PageSize(20)
                                 .Read(read => read.Action("Orders_Read", "Grid"))
-                                .Create(read => read.Action("Orders_Create", "Grid"))
+                                .Create(create => create.Action("Orders_Create", "Grid"))
                             )
                         );
 
